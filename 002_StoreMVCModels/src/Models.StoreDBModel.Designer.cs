@@ -6,6 +6,9 @@ using System.Data.Objects.DataClasses;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
+[assembly: EdmSchemaAttribute()]
+[assembly: EdmRelationshipAttribute("StoreDBModel", "FK_Orders_Products", "Products", System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(StoreMVC.Models.Product), "Orders", System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(StoreMVC.Models.Order), true)]
+
 namespace StoreMVC.Models
 {
     public class StoreDBEntities : ObjectContext
