@@ -4,6 +4,8 @@ public class OrderTests
 {
     readonly Site site = new();
 
+    static object Count(string where, params object[] values) => Site.Store("SELECT COUNT(*) FROM Orders WHERE " + where, values)!;
+
     [Fact]
     public async Task ListShowsTheOrdersOfTheStore()
     {
@@ -15,5 +17,62 @@ public class OrderTests
         Assert.Contains(name, page);
         Assert.Contains("/Order/Details/" + order, page);
         Assert.Contains(name, await site.Get(""));
+    }
+
+    [Fact]
+    public async Task DetailsShowsTheOrder()
+    {
+        var name = "Desk " + Guid.NewGuid();
+        var order = Site.AddOrder(Site.AddProduct(name));
+
+        var page = await site.Get("Order/Details/" + order);
+
+        Assert.Contains("Order " + order, page);
+        Assert.Contains(name, page);
+    }
+
+    [Fact]
+    public async Task CreateOffersTheProductsByNameAndAddsTheOrder()
+    {
+        var later = Site.AddProduct("Zz " + Guid.NewGuid());
+        var earlier = Site.AddProduct("Aa " + Guid.NewGuid());
+
+        var form = await site.Get("Order/Create");
+        var (url, _) = await site.Post("Order/Create", ("ProductId", later.ToString()), ("date", "2026-12-24"));
+
+        Assert.True(form.IndexOf($"value=\"{earlier}\"") < form.IndexOf($"value=\"{later}\""));
+        Assert.Equal("/", url.AbsolutePath);
+        Assert.Equal(1L, Count("ProductId = @p0 AND Date LIKE '2026-12-24%'", later));
+    }
+
+    [Fact]
+    public async Task CreateOfAMissingProductGoesBackToCreate()
+    {
+        var (url, _) = await site.Post("Order/Create", ("ProductId", "999999"), ("date", "2026-12-24"));
+
+        Assert.Equal("/Order/Create", url.AbsolutePath);
+        Assert.Equal(0L, Count("ProductId = 999999"));
+    }
+
+    [Fact]
+    public async Task EditChangesProductAndDate()
+    {
+        var order = Site.AddOrder(Site.AddProduct("Bed " + Guid.NewGuid()));
+        var other = Site.AddProduct("Sofa " + Guid.NewGuid());
+
+        await site.Post("Order/Edit/" + order, ("Id", order.ToString()), ("ProductId", other.ToString()), ("Date", "2026-12-31"));
+
+        Assert.Equal(1L, Count("Id = @p0 AND ProductId = @p1 AND Date LIKE '2026-12-31%'", order, other));
+    }
+
+    [Fact]
+    public async Task DeleteRemovesTheOrder()
+    {
+        var order = Site.AddOrder(Site.AddProduct("Rug " + Guid.NewGuid()));
+
+        Assert.Contains($"action=\"/Order/Delete/{order}\"", await site.Get("Order/Delete/" + order));
+        await site.Post("Order/Delete/" + order);
+
+        Assert.Equal(0L, Count("Id = @p0", order));
     }
 }
