@@ -11,6 +11,7 @@ dpkg -s $PACKAGES >/dev/null 2>&1 || { apt-get update && DEBIAN_FRONTEND=noninte
 [ -n "$NO_BUILD" ] || dotnet build -nologo -v q 001_StoreMVC/src/StoreMVC.csproj
 mkdir -p "$SITE/App_Data"
 [ "$SITE" -ef 001_StoreMVC/src ] || cp -r 001_StoreMVC/src/{Global.asax,Web.config,Views,bin} "$SITE"
+[ -f "$SITE/App_Data/aspnetdb.sqlite" ] || sqlite3 "$SITE/App_Data/aspnetdb.sqlite" < 001_StoreMVC/src/aspnetdb.sql
 [ -f "$SITE/App_Data/StoreDB.sqlite" ] || sqlite3 "$SITE/App_Data/StoreDB.sqlite" < 002_StoreMVCModels/src/StoreDB.sql
 
 RUN=$(mktemp -d)

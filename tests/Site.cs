@@ -22,6 +22,9 @@ sealed class Site
         return (response.RequestMessage!.RequestUri!, await response.Content.ReadAsStringAsync());
     }
 
+    public Task<(Uri Url, string Page)> LogOn(string password = "storeadmin") =>
+        Post("Account/LogOn", ("userName", "admin"), ("password", password));
+
     // Runs SQL with values @p0, @p1, ... on the store and returns the first value it reads.
     public static object? Store(string sql, params object[] values)
     {

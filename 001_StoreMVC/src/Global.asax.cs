@@ -1,6 +1,8 @@
+using System.Configuration;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Routing;
+using System.Web.Security;
 
 namespace StoreMVC
 {
@@ -15,6 +17,14 @@ namespace StoreMVC
         protected void Application_Start()
         {
             RegisterRoutes(RouteTable.Routes);
+
+            if (!Roles.RoleExists("Admin"))
+            {
+                var adminUserName = ConfigurationManager.AppSettings["AdminUserName"];
+                Membership.CreateUser(adminUserName, ConfigurationManager.AppSettings["AdminPassword"]);
+                Roles.CreateRole("Admin");
+                Roles.AddUserToRole(adminUserName, "Admin");
+            }
         }
     }
 }
