@@ -1,5 +1,6 @@
 using System.Web.Mvc;
 using System.Web.Security;
+using StoreMVC.Models;
 
 namespace StoreMVC.Controllers
 {
@@ -23,6 +24,26 @@ namespace StoreMVC.Controllers
 
             ModelState.AddModelError("", "The user name or password provided is incorrect.");
             return View();
+        }
+
+        [Authorize]
+        public ActionResult ChangePassword()
+        {
+            return View();
+        }
+
+        [Authorize]
+        [HttpPost]
+        public ActionResult ChangePassword(ChangePasswordModel model)
+        {
+            if (ModelState.IsValid)
+            {
+                if (Membership.GetUser().ChangePassword(model.OldPassword, model.NewPassword))
+                    return View("ChangePasswordSuccess");
+
+                ModelState.AddModelError("", "The current password is incorrect.");
+            }
+            return View(model);
         }
     }
 }
