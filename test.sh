@@ -6,5 +6,5 @@ export STORE_SITE=$(mktemp -d) STORE_URL=http://127.0.0.1:8090/
 SITE=$STORE_SITE PORT=8090 setsid ./start.sh &
 SERVER=$!
 trap 'kill -- -$SERVER; wait; rm -rf "$STORE_SITE"' EXIT
-for i in $(seq 120); do curl -sf -o /dev/null $STORE_URL && break; sleep 1; done
+until curl -sf -o /dev/null $STORE_URL; do kill -0 $SERVER || exit 1; sleep 1; done
 dotnet test tests
