@@ -8,7 +8,7 @@ PORT=${PORT:-8080}
 SITE=${SITE:-$PWD/001_StoreMVC/src}
 PACKAGES="mono-fastcgi-server4 nginx-light libmono-system-web-mvc3.0-cil libmono-system-data-entity4.0-cil libmono-sqlite4.0-cil sqlite3"
 dpkg -s $PACKAGES >/dev/null 2>&1 || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $PACKAGES; }
-[ -n "$NO_BUILD" ] || dotnet build -nologo -v q 001_StoreMVC/src/StoreMVC.csproj
+dotnet build -nologo -v q 001_StoreMVC/src/StoreMVC.csproj
 mkdir -p "$SITE/App_Data"
 [ "$SITE" -ef 001_StoreMVC/src ] || cp -r 001_StoreMVC/src/{Global.asax,Web.config,Views,bin} "$SITE"
 [ -f "$SITE/App_Data/aspnetdb.sqlite" ] || sqlite3 "$SITE/App_Data/aspnetdb.sqlite" < 001_StoreMVC/src/aspnetdb.sql

@@ -1,7 +1,6 @@
 // Stand-in: the DbProviderServices of the stand-in EF4 provider for SQLite. It turns the
 // command trees that the site produces into SQLite SQL; every value goes in as a parameter.
 using System;
-using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.Common.CommandTrees;
 using System.Data.Metadata.Edm;
@@ -14,20 +13,12 @@ namespace SqliteEntity
     {
         internal static readonly SqliteProviderServices Instance = new SqliteProviderServices();
 
-        static readonly Dictionary<DbExpressionKind, string> Operators = new Dictionary<DbExpressionKind, string>
-        {
-            { DbExpressionKind.Equals, " = " }, { DbExpressionKind.NotEquals, " <> " },
-            { DbExpressionKind.LessThan, " < " }, { DbExpressionKind.LessThanOrEquals, " <= " },
-            { DbExpressionKind.GreaterThan, " > " }, { DbExpressionKind.GreaterThanOrEquals, " >= " },
-            { DbExpressionKind.And, " AND " }, { DbExpressionKind.Or, " OR " },
-        };
-
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest manifest, DbCommandTree commandTree)
         {
             var command = new SqliteCommand();
             foreach (var parameter in commandTree.Parameters)
                 command.Parameters.Add(new SqliteParameter(parameter.Key));
-            command.CommandText = new SqlWriter { Manifest = manifest, Command = command }.Tree(commandTree);
+            command.CommandText = new SqlWriter { Command = command }.Tree(commandTree);
             return CreateCommandDefinition(command);
         }
 
@@ -43,7 +34,6 @@ namespace SqliteEntity
 
         sealed class SqlWriter
         {
-            public DbProviderManifest Manifest;
             public SqliteCommand Command;
 
             public string Tree(DbCommandTree tree)
@@ -61,9 +51,7 @@ namespace SqliteEntity
                 var table = Table((DbScanExpression)insert.Target.Expression);
                 var columns = insert.SetClauses.Cast<DbSetClause>().Select(clause => Column(clause.Property)).ToList();
                 var values = insert.SetClauses.Cast<DbSetClause>().Select(clause => Expression(clause.Value)).ToList();
-                if (insert.Returning == null)
-                    return "INSERT INTO " + table + " (" + string.Join(", ", columns) + ") VALUES (" + string.Join(", ", values) + ")";
-                // A store-generated key that the tree reads back but does not set.
+                // The store-generated key that the tree reads back but does not set.
                 foreach (var key in ((DbNewInstanceExpression)insert.Returning).Arguments.Select(Column).Except(columns).ToList())
                 {
                     columns.Add(key);
@@ -75,7 +63,6 @@ namespace SqliteEntity
 
             string Expression(DbExpression expression)
             {
-                string op;
                 switch (expression)
                 {
                     case DbScanExpression scan:
@@ -102,14 +89,10 @@ namespace SqliteEntity
                         var name = "c" + Command.Parameters.Count;
                         Command.Parameters.Add(new SqliteParameter(name, constant.Value));
                         return "@" + name;
-                    case DbCastExpression cast:
-                        return "CAST(" + Expression(cast.Argument) + " AS " + Manifest.GetStoreType(cast.ResultType).EdmType.Name + ")";
-                    case DbBinaryExpression binary when Operators.TryGetValue(binary.ExpressionKind, out op):
-                        return "(" + Expression(binary.Left) + op + Expression(binary.Right) + ")";
-                    case DbNotExpression not:
-                        return "NOT (" + Expression(not.Argument) + ")";
-                    case DbIsNullExpression isNull:
-                        return "(" + Expression(isNull.Argument) + ") IS NULL";
+                    case DbNullExpression _:
+                        return "NULL";
+                    case DbComparisonExpression equals when equals.ExpressionKind == DbExpressionKind.Equals:
+                        return "(" + Expression(equals.Left) + " = " + Expression(equals.Right) + ")";
                 }
                 throw new NotSupportedException(expression.ExpressionKind.ToString());
             }

@@ -4,8 +4,6 @@ public class OrderTests
 {
     readonly Site site = new();
 
-    static object Count(string where, params object[] values) => Site.Store("SELECT COUNT(*) FROM Orders WHERE " + where, values)!;
-
     [Fact]
     public async Task ListShowsTheOrdersOfTheStore()
     {
@@ -42,7 +40,7 @@ public class OrderTests
 
         Assert.True(form.IndexOf($"value=\"{earlier}\"") < form.IndexOf($"value=\"{later}\""));
         Assert.Equal("/", url.AbsolutePath);
-        Assert.Equal(1L, Count("ProductId = @p0 AND Date LIKE '2026-12-24%'", later));
+        Assert.Equal(1L, Site.Count("Orders", "ProductId = @p0 AND Date LIKE @p1", later, "2026-12-24%"));
     }
 
     [Fact]
@@ -51,7 +49,7 @@ public class OrderTests
         var (url, _) = await site.Post("Order/Create", ("ProductId", "999999"), ("date", "2026-12-24"));
 
         Assert.Equal("/Order/Create", url.AbsolutePath);
-        Assert.Equal(0L, Count("ProductId = 999999"));
+        Assert.Equal(0L, Site.Count("Orders", "ProductId = @p0", 999999));
     }
 
     [Fact]
@@ -62,7 +60,7 @@ public class OrderTests
 
         await site.Post("Order/Edit/" + order, ("Id", order.ToString()), ("ProductId", other.ToString()), ("Date", "2026-12-31"));
 
-        Assert.Equal(1L, Count("Id = @p0 AND ProductId = @p1 AND Date LIKE '2026-12-31%'", order, other));
+        Assert.Equal(1L, Site.Count("Orders", "Id = @p0 AND ProductId = @p1 AND Date LIKE @p2", order, other, "2026-12-31%"));
     }
 
     [Fact]
@@ -73,6 +71,6 @@ public class OrderTests
         Assert.Contains($"action=\"/Order/Delete/{order}\"", await site.Get("Order/Delete/" + order));
         await site.Post("Order/Delete/" + order);
 
-        Assert.Equal(0L, Count("Id = @p0", order));
+        Assert.Equal(0L, Site.Count("Orders", "Id = @p0", order));
     }
 }

@@ -4,8 +4,6 @@ public class ProductTests
 {
     readonly Site site = new();
 
-    static object Count(string where, params object[] values) => Site.Store("SELECT COUNT(*) FROM Products WHERE " + where, values)!;
-
     [Fact]
     public async Task AnonymousUsersAreSentToLogOn()
     {
@@ -41,20 +39,20 @@ public class ProductTests
         var (url, _) = await site.Post("Product/Create", ("Name", name), ("Price", "12.5"));
 
         Assert.Equal("/Product", url.AbsolutePath);
-        Assert.Equal(1L, Count("Name = @p0 AND Price = 12.5", name));
+        Assert.Equal(1L, Site.Count("Products", "Name = @p0 AND Price = @p1", name, 12.5));
     }
 
     [Fact]
     public async Task CreateWithoutANameShowsTheFormWithItsError()
     {
         await site.LogOn();
-        var before = Count("1");
+        var before = Site.Count("Products", "1");
 
         var (url, page) = await site.Post("Product/Create", ("Name", ""), ("Price", "3"));
 
         Assert.Equal("/Product/Create", url.AbsolutePath);
         Assert.Contains("is invalid", page);
-        Assert.Equal(before, Count("1"));
+        Assert.Equal(before, Site.Count("Products", "1"));
     }
 
     [Fact]
@@ -66,7 +64,7 @@ public class ProductTests
 
         await site.Post("Product/Edit/" + product, ("Id", product.ToString()), ("Name", name), ("Price", "9"));
 
-        Assert.Equal(1L, Count("Id = @p0 AND Name = @p1 AND Price = 9", product, name));
+        Assert.Equal(1L, Site.Count("Products", "Id = @p0 AND Name = @p1 AND Price = @p2", product, name, 9));
     }
 
     [Fact]
@@ -80,7 +78,7 @@ public class ProductTests
         Assert.Contains($"action=\"/Product/Delete/{product}\"", await site.Get("Product/Delete/" + product));
         await site.Post("Product/Delete/" + product);
 
-        Assert.Equal(0L, Count("Id = @p0", product));
+        Assert.Equal(0L, Site.Count("Products", "Id = @p0", product));
         Assert.DoesNotContain(name, await site.Get("Order"));
     }
 }

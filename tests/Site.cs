@@ -37,9 +37,12 @@ sealed class Site
         return command.ExecuteScalar();
     }
 
+    public static object Count(string table, string where, params object[] values) =>
+        Store("SELECT COUNT(*) FROM " + table + " WHERE " + where, values)!;
+
     public static long AddProduct(string name) =>
-        (long)Store("INSERT INTO Products VALUES ((SELECT IFNULL(MAX(Id), 0) + 1 FROM Products), @p0, 5) RETURNING Id", name)!;
+        (long)Store("INSERT INTO Products VALUES ((SELECT IFNULL(MAX(Id), 0) + 1 FROM Products), @p0, @p1) RETURNING Id", name, 5)!;
 
     public static long AddOrder(long productId) =>
-        (long)Store("INSERT INTO Orders VALUES ((SELECT IFNULL(MAX(Id), 0) + 1 FROM Orders), @p0, '2026-12-01 00:00:00') RETURNING Id", productId)!;
+        (long)Store("INSERT INTO Orders VALUES ((SELECT IFNULL(MAX(Id), 0) + 1 FROM Orders), @p0, @p1) RETURNING Id", productId, "2026-12-01 00:00:00")!;
 }
