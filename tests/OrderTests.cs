@@ -43,13 +43,18 @@ public class OrderTests
         Assert.Equal(1L, Site.Count("Orders", "ProductId = @p0 AND Date LIKE @p1", later, "2026-12-24%"));
     }
 
-    [Fact]
-    public async Task CreateOfAMissingProductGoesBackToCreate()
+    [Theory]
+    [InlineData(false, "2026-12-24")]
+    [InlineData(true, "")]
+    public async Task CreateOfAMissingProductOrDateGoesBackToCreate(bool productExists, string date)
     {
-        var (url, _) = await site.Post("Order/Create", ("ProductId", "999999"), ("date", "2026-12-24"));
+        var product = productExists ? Site.AddProduct("Mat " + Guid.NewGuid()) : 999999;
+
+        var (url, page) = await site.Post("Order/Create", ("ProductId", product.ToString()), ("date", date));
 
         Assert.Equal("/Order/Create", url.AbsolutePath);
-        Assert.Equal(0L, Site.Count("Orders", "ProductId = @p0", 999999));
+        Assert.Contains("<h2>Create order</h2>", page);
+        Assert.Equal(0L, Site.Count("Orders", "ProductId = @p0", product));
     }
 
     [Fact]
@@ -61,6 +66,18 @@ public class OrderTests
         await site.Post("Order/Edit/" + order, ("Id", order.ToString()), ("ProductId", other.ToString()), ("Date", "2026-12-31"));
 
         Assert.Equal(1L, Site.Count("Orders", "Id = @p0 AND ProductId = @p1 AND Date LIKE @p2", order, other, "2026-12-31%"));
+    }
+
+    [Fact]
+    public async Task EditWithAnUnreadableDateKeepsTheOrder()
+    {
+        var product = Site.AddProduct("Cot " + Guid.NewGuid());
+        var order = Site.AddOrder(product);
+
+        var (_, page) = await site.Post("Order/Edit/" + order, ("Id", order.ToString()), ("ProductId", product.ToString()), ("Date", "31/12/2026"));
+
+        Assert.Contains("is not valid for Date", page);
+        Assert.Equal(1L, Site.Count("Orders", "Id = @p0 AND Date LIKE @p1", order, "2026-12-01%"));
     }
 
     [Fact]

@@ -42,16 +42,18 @@ public class ProductTests
         Assert.Equal(1L, Site.Count("Products", "Name = @p0 AND Price = @p1", name, 12.5));
     }
 
-    [Fact]
-    public async Task CreateWithoutANameShowsTheFormWithItsError()
+    [Theory]
+    [InlineData("", "3", "is invalid")]
+    [InlineData("Cup", "$3", "is not valid for Price")]
+    public async Task CreateWithoutANameOrPriceShowsTheFormWithItsError(string name, string price, string error)
     {
         await site.LogOn();
         var before = Site.Count("Products", "1");
 
-        var (url, page) = await site.Post("Product/Create", ("Name", ""), ("Price", "3"));
+        var (url, page) = await site.Post("Product/Create", ("Name", name), ("Price", price));
 
         Assert.Equal("/Product/Create", url.AbsolutePath);
-        Assert.Contains("is invalid", page);
+        Assert.Contains(error, page);
         Assert.Equal(before, Site.Count("Products", "1"));
     }
 
@@ -65,6 +67,18 @@ public class ProductTests
         await site.Post("Product/Edit/" + product, ("Id", product.ToString()), ("Name", name), ("Price", "9"));
 
         Assert.Equal(1L, Site.Count("Products", "Id = @p0 AND Name = @p1 AND Price = @p2", product, name, 9));
+    }
+
+    [Fact]
+    public async Task EditWithAnUnreadablePriceKeepsTheProduct()
+    {
+        var name = "Tin " + Guid.NewGuid();
+        var product = Site.AddProduct(name);
+        await site.LogOn();
+
+        await site.Post("Product/Edit/" + product, ("Id", product.ToString()), ("Name", name), ("Price", "$9"));
+
+        Assert.Equal(1L, Site.Count("Products", "Id = @p0 AND Price = @p1", product, 5));
     }
 
     [Fact]

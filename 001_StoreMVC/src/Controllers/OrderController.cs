@@ -23,7 +23,10 @@ namespace StoreMVC.Controllers
 
         public ActionResult Details(long id)
         {
-            return View(db.Orders.First(x => x.Id == id));
+            var order = db.Orders.FirstOrDefault(x => x.Id == id);
+            if (order == null)
+                return HttpNotFound();
+            return View(order);
         }
 
         public ActionResult Create()
@@ -35,13 +38,13 @@ namespace StoreMVC.Controllers
         }
 
         [HttpPost]
-        public ActionResult Create(Int64 productId, DateTime date)
+        public ActionResult Create(Int64 productId, DateTime? date)
         {
             try
             {
                 var orderToAdd = new Order();
                 orderToAdd.ProductId = productId;
-                orderToAdd.Date = date;
+                orderToAdd.Date = date.Value;
                 db.AddToOrders(orderToAdd);
                 db.SaveChanges();
 
@@ -49,14 +52,17 @@ namespace StoreMVC.Controllers
             }
             catch
             {
-                return RedirectToAction("Create");
+                ModelState.AddModelError("", "The order could not be saved.");
+                return Create();
             }
         }
 
         public ActionResult Edit(long id)
         {
 
-            var orderToEdit = db.Orders.First(x => x.Id == id);
+            var orderToEdit = db.Orders.FirstOrDefault(x => x.Id == id);
+            if (orderToEdit == null)
+                return HttpNotFound();
 
             ViewBag.ProductId = new SelectList(db.Products, "Id", "Name", orderToEdit.ProductId);
 
@@ -66,6 +72,8 @@ namespace StoreMVC.Controllers
         [HttpPost]
         public ActionResult Edit(Order orderToEdit)
         {
+            if (!ModelState.IsValid)
+                return Edit((long)orderToEdit.Id);
             try
             {
                 var originalOrder = db.Orders
@@ -77,11 +85,8 @@ namespace StoreMVC.Controllers
             }
             catch
             {
-                var originalOrder = db.Orders
-                    .First(x => x.Id == orderToEdit.Id);
-                ViewBag.ProductId = new SelectList(db.Products,
-                                                   "Id", "Name", originalOrder.ProductId);
-                return View();
+                ModelState.AddModelError("", "The order could not be saved.");
+                return Edit((long)orderToEdit.Id);
             }
         }
 
@@ -103,8 +108,15 @@ namespace StoreMVC.Controllers
             }
             catch
             {
+                ModelState.AddModelError("", "The order could not be deleted.");
                 return View();
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

@@ -24,7 +24,10 @@ namespace StoreMVC.Controllers
 
         public ActionResult Details(long id)
         {
-            return View(db.Products.First(x => x.Id == id));
+            var product = db.Products.FirstOrDefault(x => x.Id == id);
+            if (product == null)
+                return HttpNotFound();
+            return View(product);
         }
 
         public ActionResult Create()
@@ -35,6 +38,8 @@ namespace StoreMVC.Controllers
         [HttpPost]
         public ActionResult Create(Product product)
         {
+            if (!ModelState.IsValid)
+                return View();
             try
             {
                 db.AddToProducts(product);
@@ -44,18 +49,24 @@ namespace StoreMVC.Controllers
             }
             catch
             {
+                ModelState.AddModelError("", "The product could not be saved.");
                 return View();
             }
         }
 
         public ActionResult Edit(long id)
         {
-            return View(db.Products.First(x => x.Id == id));
+            var product = db.Products.FirstOrDefault(x => x.Id == id);
+            if (product == null)
+                return HttpNotFound();
+            return View(product);
         }
 
         [HttpPost]
         public ActionResult Edit(Product productToEdit)
         {
+            if (!ModelState.IsValid)
+                return View(productToEdit);
             try
             {
                 var originalproduct = db.Products.First(x => x.Id == productToEdit.Id);
@@ -66,7 +77,8 @@ namespace StoreMVC.Controllers
             }
             catch
             {
-                return View();
+                ModelState.AddModelError("", "The product could not be saved.");
+                return View(productToEdit);
             }
         }
 
@@ -91,8 +103,15 @@ namespace StoreMVC.Controllers
             }
             catch
             {
+                ModelState.AddModelError("", "The product could not be deleted.");
                 return View();
             }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            db.Dispose();
+            base.Dispose(disposing);
         }
     }
 }
