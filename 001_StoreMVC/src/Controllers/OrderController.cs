@@ -100,8 +100,8 @@ namespace StoreMVC.Controllers
         {
             try
             {
-                var orderTorDelete = db.Orders.First(x => x.Id == id);
-                db.DeleteObject(orderTorDelete);
+                var orderToDelete = db.Orders.First(x => x.Id == id);
+                db.DeleteObject(orderToDelete);
                 db.SaveChanges();
 
                 return RedirectToAction("Index");

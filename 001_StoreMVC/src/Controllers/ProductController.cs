@@ -69,8 +69,8 @@ namespace StoreMVC.Controllers
                 return View(productToEdit);
             try
             {
-                var originalproduct = db.Products.First(x => x.Id == productToEdit.Id);
-                db.ApplyCurrentValues(originalproduct.EntityKey.EntitySetName, productToEdit);
+                var originalProduct = db.Products.First(x => x.Id == productToEdit.Id);
+                db.ApplyCurrentValues(originalProduct.EntityKey.EntitySetName, productToEdit);
                 db.SaveChanges();
 
                 return RedirectToAction("Index");
@@ -92,11 +92,11 @@ namespace StoreMVC.Controllers
         {
             try
             {
-                var productTorDelete = db.Products.First(x => x.Id == id);
-                foreach (var order in productTorDelete.Orders.ToList())
+                var productToDelete = db.Products.First(x => x.Id == id);
+                foreach (var order in productToDelete.Orders.ToList())
                     db.DeleteObject(order);
 
-                db.DeleteObject(productTorDelete);
+                db.DeleteObject(productToDelete);
                 db.SaveChanges();
 
                 return RedirectToAction("Index");
