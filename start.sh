@@ -5,14 +5,14 @@
 set -e
 cd "$(dirname "$0")"
 PORT=${PORT:-8080}
-SITE=${SITE:-$PWD/001_StoreMVC/src}
+SITE=${SITE:-$PWD/StoreMVC}
 PACKAGES="mono-fastcgi-server4 nginx-light libmono-system-web-mvc3.0-cil libmono-system-data-entity4.0-cil libmono-sqlite4.0-cil sqlite3"
 dpkg -s $PACKAGES >/dev/null 2>&1 || { apt-get update && DEBIAN_FRONTEND=noninteractive apt-get install -y $PACKAGES; }
-dotnet build -nologo -v q 001_StoreMVC/src/StoreMVC.csproj
+dotnet build -nologo -v q StoreMVC/StoreMVC.csproj
 mkdir -p "$SITE/App_Data"
-[ "$SITE" -ef 001_StoreMVC/src ] || cp -r 001_StoreMVC/src/{Global.asax,Web.config,Views,bin} "$SITE"
-[ -f "$SITE/App_Data/aspnetdb.sqlite" ] || sqlite3 "$SITE/App_Data/aspnetdb.sqlite" < 001_StoreMVC/src/aspnetdb.sql
-[ -f "$SITE/App_Data/StoreDB.sqlite" ] || sqlite3 "$SITE/App_Data/StoreDB.sqlite" < 002_StoreMVCModels/src/StoreDB.sql
+[ "$SITE" -ef StoreMVC ] || cp -r StoreMVC/{Global.asax,Web.config,Views,bin} "$SITE"
+[ -f "$SITE/App_Data/aspnetdb.sqlite" ] || sqlite3 "$SITE/App_Data/aspnetdb.sqlite" < StoreMVC/aspnetdb.sql
+[ -f "$SITE/App_Data/StoreDB.sqlite" ] || sqlite3 "$SITE/App_Data/StoreDB.sqlite" < StoreMVCModels/StoreDB.sql
 
 RUN=$(mktemp -d)
 cat > "$RUN/nginx.conf" <<CONF
